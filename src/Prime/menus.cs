@@ -1,0 +1,410 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+namespace Prime
+{
+    public class menus
+    {
+        /// <summary>
+        /// Asks for a whole number, warns before long runs, then lists each divisor between 2 and
+        /// half the number along with its cofactor.
+        /// </summary>
+        public static void factors()
+        {
+            Console.Clear();
+            int raw = 0;
+            string ant_test = "BLAHBLAHBLAH";
+            while (raw == 0)
+            {
+                Console.Write("Please enter the number to factor, or see if it is prime: ");
+                ant_test = Console.ReadLine();
+                int raw2 = 0;
+                // The input is accepted only when every character is a digit. A blank line is
+                // refused separately, because its count and length both come out as zero.
+                foreach (char loop in ant_test)
+                {
+                    if (loop == '0' | loop == '1' | loop == '2' | loop == '3' | loop == '4' | loop == '5' | loop == '6' | loop == '7' | loop == '8' | loop == '9')
+                    {
+                        raw2++;
+                    }
+                }
+                if (raw2 != ant_test.Length | ant_test.Length == 0)
+                {
+                    Console.WriteLine("This system does not take any characters other than numbers\nand you can't leave it blank!\n");
+                }
+                else
+                {
+                    raw++;
+                }
+            }
+            // A number of 19 or more digits whose first digit is above 8 is turned away here,
+            // before Convert.ToInt64 sees it; any other length is passed on to the conversion.
+            if (ant_test.Length > 18)
+            {
+                string fost16 = ant_test.Substring(0, 1);
+                int fost = Convert.ToInt16(fost16);
+                if (fost > 8)
+                {
+                    Console.WriteLine("This value is too large for the long int.");
+                    Console.Read();
+                    return;
+                }
+            }
+            long dog = Convert.ToInt64(ant_test);
+            int digimon = 0;
+            if (dog > 2000000)
+            {
+                // The estimate is dog / 22222222 in whole seconds, so 44444444 reports 2 seconds
+                // and anything under 22222222 reports 0.
+                Console.WriteLine("This computation will likely take a long time (approxamately " + dog / 22222222 + " seconds)\n with such a large number. (on a 2.80 Ghz processor)\nContinue?\nY/N?");
+                string kitty = Console.ReadLine();
+                if (kitty == "n" | kitty == "N") return;
+
+            }
+            Console.Write("\n-------------\n");
+            for (long get = 2; get < dog; get++)
+            {
+                if (dog % get == 0 && get != 0 && get != dog)
+                {
+                    long rem3 = dog / get;
+     
+                    Console.WriteLine(get + " (times " + rem3 + ") is a factor of " + dog);
+                    digimon++;
+                }
+                // No divisor other than the number itself lies above half of it, so the scan stops
+                // just past dog / 2. For 12, dog / 2 is 6, so 2 to 7 are tried and then the loop
+                // ends.
+                if (get > dog / 2)
+                {
+                    break;
+                }
+            }
+            // A prime gets only 1 and itself listed, since the loop above never prints them.
+            if (digimon == 0) Console.WriteLine("1\n" + dog);
+            Console.Write("-------------\n");
+            if (digimon == 0)
+            {
+                Console.WriteLine("This number is prime!");
+            }
+            else
+            {
+                Console.WriteLine(dog + " has " + digimon + " factors in addition to 1 and itself.");
+            }
+            Console.WriteLine("Press enter to continue...");
+            Console.ReadLine();
+            Console.Clear();
+        }
+        public static char menu()
+        {
+            string jere;
+            char jere2;
+            while (true)
+            {
+                Console.Clear();
+                jere = " ";
+                JoFlash.Configuration.SetConsole("JoFlash Prime", 80, 500, 80, 25);
+                JoFlash.LogosETC.printlogo();
+                Console.Write("\nPlease choose:\n--------------\nP--Calculate primes up to a number\nF--Calculate the factors of a number\nC--Calculate common factors\nL--License\nE--Exit\n--------------\n\n");
+                jere = Console.ReadLine();
+                jere = jere.ToUpper();
+                while (jere != "P" & jere != "F" & jere != "E" & jere != "C" & jere != "L")
+                {
+                    // The inner loop is left on null so that the conversion below can fail and
+                    // restart the menu.
+                    if (jere == null)
+                    {
+                        break;
+                    }
+                    Console.Clear();
+                    JoFlash.Configuration.SetConsole("JoFlash Prime", 80, 500, 80, 25);
+                    JoFlash.LogosETC.printlogo();
+                    Console.Write("Bad data. Try again.\nPlease type F, C, P, L or E\n");
+                    jere = Console.ReadLine();
+                    jere = jere.ToUpper();
+                    Console.Clear();
+                }
+                try
+                {
+                    // Convert.ToChar needs a one-character string. If it fails, the whole menu is
+                    // shown again rather than returning.
+                    jere2 = Convert.ToChar(jere);
+                }
+                catch { continue; }
+                break;
+            }
+            return jere2;
+        }
+        public static void primes()
+        {
+            Console.Clear();
+            int raw = 0;
+            string ant_test = "BLAHBLAHBLAH";
+            while (raw == 0)
+            {
+                Console.Write("Please enter the number up to which to find primes: ");
+                ant_test = Console.ReadLine();
+                Console.Clear();
+                int raw2 = 0;
+                foreach (char loop in ant_test)
+                {
+                    if (loop == '0' | loop == '1' | loop == '2' | loop == '3' | loop == '4' | loop == '5' | loop == '6' | loop == '7' | loop == '8' | loop == '9')
+                    {
+                        raw2++;
+                    }
+                }
+                if (raw2 != ant_test.Length | ant_test.Length == 0)
+                {
+                    Console.WriteLine("This system does not take any characters other than numbers\nand you can't leave it blank!\n");
+                }
+                else
+                {
+                    raw++;
+                }
+            }
+            if (ant_test.Length > 18)
+            {
+                string fost16 = ant_test.Substring(0, 1);
+                int fost = Convert.ToInt16(fost16);
+                if (fost > 8)
+                {
+                    Console.WriteLine("This value is too large for the long int.");
+                    Console.Read();
+                    return;
+                }
+            }
+            long dog = Convert.ToInt64(ant_test);
+            if (dog > 200000)
+            {
+                // This estimate uses a smaller divisor than the factor one, so 22222222 here
+                // reports 2 seconds.
+                Console.WriteLine("This computation will likely take a long time (approxamately " + dog / 11111111 + " seconds)\n with such a large number. (on a 2.80 Ghz processor)\nContinue?\nY/N?");
+                string kitty = Console.ReadLine();
+                if (kitty == "n" | kitty == "N") return;
+            }
+            Console.Write("\n-------------\n");
+            int test = 1;
+            int divisors = 0;
+            while (test < dog)
+            {
+                int rem = 1;
+                // Every rem from 1 to test is tried, and only divisors other than 1 and test
+                // itself are counted. Work grows with the square of dog. test = 1 has no such
+                // divisor, so 1 is printed too.
+                for (; !(rem > test); rem++)
+                {
+                    if (test % rem == 0 && rem != test && rem != 1)
+                    {
+                        divisors++;
+                    }
+                }
+                if (divisors == 0) Console.WriteLine(test);
+                test++;
+                // The count must be reset before the next candidate, or one composite would mark
+                // every later number as non-prime.
+                divisors = 0;
+            }
+            Console.WriteLine("That's it! Press Enter.");
+            Console.ReadLine();
+            Console.Clear();
+
+        }
+        public static char runit()
+        {
+            // The choice is returned so that the caller can tell when E was picked.
+            char kitty = menu();
+            switch (kitty)
+            {
+                case 'C':
+                    common();
+                    break;
+                case 'P':
+                    primes();
+                    break;
+                case 'E':
+                    break;
+                case 'L':
+                    licenseinfo();
+                    break;
+                case 'F':
+                    factors();
+                    break;
+                default:
+                    Console.WriteLine("Error...");
+                    Console.Read();
+                    break;
+            }
+            return kitty;
+        }
+        public static void licenseinfo()
+        {
+            Console.Clear();
+            Console.WriteLine("This program is licensed under the GNU General Public License.\nInformation can be found at http://www.gnu.org/licenses/gpl.html\n\nPress [L --> Enter] to view the full text or [Enter] to return to the main menu.");
+            string he = Console.ReadLine().ToUpper();
+            if (he != "L") { }
+            else
+            {
+                try
+                {
+                    StreamReader gpl = new StreamReader(Directory.GetCurrentDirectory() + "\\gpl-3.0.txt");
+                    string gpl2 = gpl.ReadToEnd();
+                    List<char> gpl3 = new List<char>();
+                    foreach (char loop in gpl2)
+                    {
+                        gpl3.Add(loop);
+                    }
+                    // Carriage returns are removed so that each line ending counts as exactly one
+                    // '\n' in the page counter.
+                    gpl3.RemoveAll(p => p == '\r');
+                    int num = 0;
+                    foreach (char loop2 in gpl3)
+                    {
+                        char loop3 = loop2;
+                        Console.Write(loop3);
+                        if (loop3 == '\n')
+                        {
+                            num++;
+                        }
+                        // The text pauses after every 9 line breaks. Console.Read takes one
+                        // character, and E or e stops the listing.
+                        if (num >= 9)
+                        {
+                            Console.WriteLine("\nPress [Enter] to continue or type E to quit.");
+                            char quit;
+                            quit = (char)Console.Read();
+                            if (quit == 'E' | quit == 'e')
+                            {
+                                break;
+                            }
+                            num = 0;
+                        }
+                        // This adds a 10 ms delay per character, so the text scrolls out visibly
+                        // instead of all at once.
+                        System.Threading.Thread.Sleep(10);
+                    }
+                    Console.WriteLine("\n--------------------------------\nPress [Enter] to continue");
+                    Console.Read();
+                }
+                catch
+                {
+                    Console.WriteLine("gpl-3.0.txt not found!\nPress [Enter]");
+                    Console.Read();
+                }
+
+            }
+        }
+        public static void common()
+        {
+            Console.Clear();
+            long raw;
+            while (true)
+            {
+                Console.WriteLine("Enter Value #1");
+                raw = GetLong();
+                // -1 is the failure marker from GetLong. Since only digit strings are accepted, no
+                // real input can come back negative.
+                if (raw == -1)
+                {
+                    Console.WriteLine("Bad value. Try again");
+                }
+                else
+                {
+                    break;
+                }
+            }
+            Console.Clear();
+            long path;
+            while (true)
+            {
+                Console.WriteLine("Enter Value #2");
+                path = GetLong();
+                if (path == -1)
+                {
+                    Console.WriteLine("Bad value. Try again");
+                }
+                else
+                {
+                    break;
+                }
+            }
+            var raw2 = CalculateNon1OrNumFactos(raw);
+            var path2 = CalculateNon1OrNumFactos(path);
+            // IntersectWith changes raw2 in place, so from here on it holds only the factors
+            // shared by both values.
+            raw2.IntersectWith(path2);
+            Console.WriteLine("----------");
+            foreach (long loop in raw2)
+            {
+                Console.WriteLine(loop);
+            }
+            if (raw2.Count != 0)
+            {
+                if (raw2.Count > 1)
+                {
+                    Console.WriteLine("----------\nThere's the common factors of " + raw + " and " + path + ".");
+                }
+                else
+                {
+                    Console.WriteLine("----------\nThat's the common factor of " + raw + " and " + path + ".");
+                }
+            }
+            else Console.WriteLine("----------\nThese numbers have no common factors other than 1");
+            Console.ReadLine();
+        }
+        /// <summary>
+        /// Holds the divisors of Factee from 2 up to just past half of it, so 12 gives {2, 3, 4,
+        /// 6}. Factee itself only gets in when it is reached before the cut-off, as with 2, which
+        /// gives {2}. 1, 3 and 0 give an empty set.
+        /// </summary>
+        public static HashSet<long> CalculateNon1OrNumFactos(long Factee)
+        {
+            HashSet<long> number = new HashSet<long>();
+            for (long num = 1; num < Factee + 1; num++)
+            {
+                if (Factee % num == 0)
+                {
+                    if (num != 1)
+                    {
+                        number.Add(num);
+                    }
+                }
+                // This stops the scan once num passes Factee / 2, because no proper divisor lies
+                // above that.
+                if (num > Factee / 2)
+                {
+                    break;
+                }
+            }
+            return number;
+        }
+        public static long GetLong()
+        {
+            int raw2 = 0;
+
+            string ant_test = Console.ReadLine();
+            // A character is counted only if it is one of 0 to 9. Any sign, space or letter leaves
+            // the count short of the length and the input is refused.
+            foreach (char loop in ant_test)
+            {
+                if (loop == '0' | loop == '1' | loop == '2' | loop == '3' | loop == '4' | loop == '5' | loop == '6' | loop == '7' | loop == '8' | loop == '9')
+                {
+                    raw2++;
+                }
+            }
+            if (raw2 != ant_test.Length | ant_test.Length == 0)
+            {
+                return -1;
+            }
+            // More than 11 digits is refused, which keeps values at or below 99,999,999,999. That
+            // keeps the divisor scans in common() to a bounded length.
+            if (ant_test.Length > 11)
+            {
+                return -1;
+            }
+            else
+            {
+                long dog2 = Convert.ToInt64(ant_test);
+                return dog2;
+            }
+        }
+    }
+}
