@@ -1,0 +1,10 @@
+namespace Prime
+{
+    public class Program
+    {
+        public static void Main()
+        {
+            while (menus.runit() != 'E') { }
+        }
+    }
+}
