@@ -56,4 +56,16 @@ public class ProgramTests
         Assert.Contains("Bad value. Try again", output);
         Assert.Contains("----------\n2\n3\n6\n----------\nThere's the common factors of 12 and 18.", output);
     }
+
+    [Fact]
+    public void LicenceShowsTheFullTextOnlyAfterASecondL()
+    {
+        var output = RunPrime("L\nL\nE\nE\n");
+        Assert.Contains("GNU GENERAL PUBLIC LICENSE", output);
+        Assert.Contains("Press [Enter] to continue or type E to quit.", output);
+        Assert.DoesNotContain("not found", output);
+        output = RunPrime("L\n\nE\n");
+        Assert.DoesNotContain("GNU GENERAL PUBLIC LICENSE", output);
+        Assert.Equal(2, output.Split("Please choose:").Length - 1);
+    }
 }

@@ -245,7 +245,7 @@ namespace Prime
             {
                 try
                 {
-                    StreamReader gpl = new StreamReader(Directory.GetCurrentDirectory() + "\\gpl-3.0.txt");
+                    StreamReader gpl = new StreamReader(Path.Combine(Directory.GetCurrentDirectory(), "gpl-3.0.txt"));
                     string gpl2 = gpl.ReadToEnd();
                     List<char> gpl3 = new List<char>();
                     foreach (char loop in gpl2)
