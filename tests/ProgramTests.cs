@@ -68,4 +68,16 @@ public class ProgramTests
         Assert.DoesNotContain("GNU GENERAL PUBLIC LICENSE", output);
         Assert.Equal(2, output.Split("Please choose:").Length - 1);
     }
+
+    [Fact]
+    public void FactorsAndPrimesRefuseNumbersTooLargeForALong()
+    {
+        foreach (var choice in new[] { "F", "P" })
+        {
+            var output = RunPrime(choice + "\n12345678901234567890\n\nE\n");
+            Assert.Contains("This value is too large for the long int.", output);
+            Assert.Equal(2, output.Split("Please choose:").Length - 1);
+        }
+        Assert.Contains("This computation will likely take a long time", RunPrime("F\n1234567890123456789\nN\nE\n"));
+    }
 }

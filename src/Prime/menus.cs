@@ -37,13 +37,13 @@ namespace Prime
                     raw++;
                 }
             }
-            // A number of 19 or more digits whose first digit is above 8 is turned away here,
-            // before Convert.ToInt64 sees it; any other length is passed on to the conversion.
+            // A number of more than 19 digits, or of 19 digits whose first digit is above 8, is
+            // turned away here, before Convert.ToInt64 sees it.
             if (ant_test.Length > 18)
             {
                 string fost16 = ant_test.Substring(0, 1);
                 int fost = Convert.ToInt16(fost16);
-                if (fost > 8)
+                if (fost > 8 | ant_test.Length > 19)
                 {
                     Console.WriteLine("This value is too large for the long int.");
                     Console.Read();
@@ -165,7 +165,7 @@ namespace Prime
             {
                 string fost16 = ant_test.Substring(0, 1);
                 int fost = Convert.ToInt16(fost16);
-                if (fost > 8)
+                if (fost > 8 | ant_test.Length > 19)
                 {
                     Console.WriteLine("This value is too large for the long int.");
                     Console.Read();
