@@ -20,7 +20,7 @@ sealed class Module1
     [STAThread]
     static public void Main()
     {
-        i = 1;
+        i = 2;
         do
         {
             spam = i;
@@ -59,8 +59,11 @@ sealed class Module1
             if (three > 0) t2 = 1;
             if (five > 0) t3 = 1;
             if (seven > 0) t4 = 1;
-            // True only when none of 2, 3, 5, 7 divides spam; 11 leaves 1, 2, 1, 4, so every flag
-            // is 1.
+            // A composite that 2, 3, 5 and 7 leave whole, such as 121, has a factor from 11 up to
+            // its square root; that clears t1.
+            for (int d = 11; d * d <= spam; d++) if (spam % d == 0) t1 = 0;
+            // True only when no number from 2 up to its square root divides spam; 11 leaves 1, 2,
+            // 1, 4, so every flag is 1.
             if (t1 == t2 & t3 == t4 & t2 == t3 & t1 == 1)
             {
                 prime = spam;

@@ -37,13 +37,13 @@ namespace Prime
                     raw++;
                 }
             }
-            // A number of more than 19 digits, or of 19 digits whose first digit is above 8, is
-            // turned away here, before Convert.ToInt64 sees it.
+            // A number of more than 19 digits, or of 19 digits above 9223372036854775807 (the
+            // largest long), is turned away here, before Convert.ToInt64 sees it.
             if (ant_test.Length > 18)
             {
                 string fost16 = ant_test.Substring(0, 1);
                 int fost = Convert.ToInt16(fost16);
-                if (fost > 8 | ant_test.Length > 19)
+                if (fost > 8 & string.CompareOrdinal(ant_test, long.MaxValue.ToString()) > 0 | ant_test.Length > 19)
                 {
                     Console.WriteLine("This value is too large for the long int.");
                     Console.Read();
@@ -80,11 +80,15 @@ namespace Prime
                 }
             }
             // A prime gets only 1 and itself listed, since the loop above never prints them.
-            if (digimon == 0) Console.WriteLine("1\n" + dog);
+            if (digimon == 0 & dog > 1) Console.WriteLine("1\n" + dog);
             Console.Write("-------------\n");
-            if (digimon == 0)
+            if (digimon == 0 & dog > 1)
             {
                 Console.WriteLine("This number is prime!");
+            }
+            else if (dog < 2)
+            {
+                Console.WriteLine("This number is not prime!");
             }
             else
             {
@@ -165,7 +169,7 @@ namespace Prime
             {
                 string fost16 = ant_test.Substring(0, 1);
                 int fost = Convert.ToInt16(fost16);
-                if (fost > 8 | ant_test.Length > 19)
+                if (fost > 8 & string.CompareOrdinal(ant_test, long.MaxValue.ToString()) > 0 | ant_test.Length > 19)
                 {
                     Console.WriteLine("This value is too large for the long int.");
                     Console.Read();
@@ -182,14 +186,14 @@ namespace Prime
                 if (kitty == "n" | kitty == "N") return;
             }
             Console.Write("\n-------------\n");
-            int test = 1;
+            int test = 2;
             int divisors = 0;
-            while (test < dog)
+            while (test <= dog)
             {
                 int rem = 1;
                 // Every rem from 1 to test is tried, and only divisors other than 1 and test
-                // itself are counted. Work grows with the square of dog. test = 1 has no such
-                // divisor, so 1 is printed too.
+                // itself are counted. Work grows with the square of dog. 1 is not prime, so test
+                // starts at 2, and dog itself is tested too.
                 for (; !(rem > test); rem++)
                 {
                     if (test % rem == 0 && rem != test && rem != 1)
@@ -245,7 +249,7 @@ namespace Prime
             {
                 try
                 {
-                    StreamReader gpl = new StreamReader(Path.Combine(Directory.GetCurrentDirectory(), "gpl-3.0.txt"));
+                    using StreamReader gpl = new StreamReader(Path.Combine(Directory.GetCurrentDirectory(), "gpl-3.0.txt"));
                     string gpl2 = gpl.ReadToEnd();
                     List<char> gpl3 = new List<char>();
                     foreach (char loop in gpl2)
@@ -264,14 +268,14 @@ namespace Prime
                         {
                             num++;
                         }
-                        // The text pauses after every 9 line breaks. Console.Read takes one
-                        // character, and E or e stops the listing.
+                        // The text pauses after every 9 line breaks. Console.ReadLine takes the
+                        // whole line, and E or e stops the listing.
                         if (num >= 9)
                         {
                             Console.WriteLine("\nPress [Enter] to continue or type E to quit.");
-                            char quit;
-                            quit = (char)Console.Read();
-                            if (quit == 'E' | quit == 'e')
+                            string quit;
+                            quit = Console.ReadLine();
+                            if (quit == "E" | quit == "e")
                             {
                                 break;
                             }
@@ -282,7 +286,7 @@ namespace Prime
                         System.Threading.Thread.Sleep(10);
                     }
                     Console.WriteLine("\n--------------------------------\nPress [Enter] to continue");
-                    Console.Read();
+                    Console.ReadLine();
                 }
                 catch
                 {
@@ -351,9 +355,8 @@ namespace Prime
             Console.ReadLine();
         }
         /// <summary>
-        /// Holds the divisors of Factee from 2 up to just past half of it, so 12 gives {2, 3, 4,
-        /// 6}. Factee itself only gets in when it is reached before the cut-off, as with 2, which
-        /// gives {2}. 1, 3 and 0 give an empty set.
+        /// Holds the divisors of Factee from 2 up to just past half of it, and Factee itself, so 12
+        /// gives {2, 3, 4, 6, 12} and 3 gives {3}. 1 and 0 give an empty set.
         /// </summary>
         public static HashSet<long> CalculateNon1OrNumFactos(long Factee)
         {
@@ -374,6 +377,8 @@ namespace Prime
                     break;
                 }
             }
+            // The scan stops before Factee, which divides itself and is a common factor too.
+            if (Factee > 1) number.Add(Factee);
             return number;
         }
         public static long GetLong()
