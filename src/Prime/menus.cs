@@ -12,87 +12,87 @@ namespace Prime
         public static void factors()
         {
             Console.Clear();
-            int raw = 0;
-            string ant_test = "BLAHBLAHBLAH";
-            while (raw == 0)
+            int valid = 0;
+            string input = "BLAHBLAHBLAH";
+            while (valid == 0)
             {
                 Console.Write("Please enter the number to factor, or see if it is prime: ");
-                ant_test = Console.ReadLine();
-                int raw2 = 0;
+                input = Console.ReadLine();
+                int digits = 0;
                 // The input is accepted only when every character is a digit. A blank line is
                 // refused separately, because its count and length both come out as zero.
-                foreach (char loop in ant_test)
+                foreach (char character in input)
                 {
-                    if (loop == '0' | loop == '1' | loop == '2' | loop == '3' | loop == '4' | loop == '5' | loop == '6' | loop == '7' | loop == '8' | loop == '9')
+                    if (character == '0' | character == '1' | character == '2' | character == '3' | character == '4' | character == '5' | character == '6' | character == '7' | character == '8' | character == '9')
                     {
-                        raw2++;
+                        digits++;
                     }
                 }
-                if (raw2 != ant_test.Length | ant_test.Length == 0)
+                if (digits != input.Length | input.Length == 0)
                 {
                     Console.WriteLine("This system does not take any characters other than numbers\nand you can't leave it blank!\n");
                 }
                 else
                 {
-                    raw++;
+                    valid++;
                 }
             }
             // A number of more than 19 digits, or of 19 digits above 9223372036854775807 (the
             // largest long), is turned away here, before Convert.ToInt64 sees it.
-            if (ant_test.Length > 18)
+            if (input.Length > 18)
             {
-                string fost16 = ant_test.Substring(0, 1);
-                int fost = Convert.ToInt16(fost16);
-                if (fost > 8 & string.CompareOrdinal(ant_test, long.MaxValue.ToString()) > 0 | ant_test.Length > 19)
+                string fost16 = input.Substring(0, 1);
+                int firstDigit = Convert.ToInt16(fost16);
+                if (firstDigit > 8 & string.CompareOrdinal(input, long.MaxValue.ToString()) > 0 | input.Length > 19)
                 {
                     Console.WriteLine("This value is too large for the long int.");
                     Console.Read();
                     return;
                 }
             }
-            long dog = Convert.ToInt64(ant_test);
-            int digimon = 0;
-            if (dog > 2000000)
+            long number = Convert.ToInt64(input);
+            int factorCount = 0;
+            if (number > 2000000)
             {
-                // The estimate is dog / 22222222 in whole seconds, so 44444444 reports 2 seconds
-                // and anything under 22222222 reports 0.
-                Console.WriteLine("This computation will likely take a long time (approxamately " + dog / 22222222 + " seconds)\n with such a large number. (on a 2.80 Ghz processor)\nContinue?\nY/N?");
-                string kitty = Console.ReadLine();
-                if (kitty == "n" | kitty == "N") return;
+                // The estimate is number / 22222222 in whole seconds, so 44444444 reports 2
+                // seconds and anything under 22222222 reports 0.
+                Console.WriteLine("This computation will likely take a long time (approxamately " + number / 22222222 + " seconds)\n with such a large number. (on a 2.80 Ghz processor)\nContinue?\nY/N?");
+                string answer = Console.ReadLine();
+                if (answer == "n" | answer == "N") return;
 
             }
             Console.Write("\n-------------\n");
-            for (long get = 2; get < dog; get++)
+            for (long divisor = 2; divisor < number; divisor++)
             {
-                if (dog % get == 0 && get != 0 && get != dog)
+                if (number % divisor == 0 && divisor != 0 && divisor != number)
                 {
-                    long rem3 = dog / get;
+                    long cofactor = number / divisor;
      
-                    Console.WriteLine(get + " (times " + rem3 + ") is a factor of " + dog);
-                    digimon++;
+                    Console.WriteLine(divisor + " (times " + cofactor + ") is a factor of " + number);
+                    factorCount++;
                 }
                 // No divisor other than the number itself lies above half of it, so the scan stops
-                // just past dog / 2. For 12, dog / 2 is 6, so 2 to 7 are tried and then the loop
-                // ends.
-                if (get > dog / 2)
+                // just past number / 2. For 12, number / 2 is 6, so 2 to 7 are tried and then the
+                // loop ends.
+                if (divisor > number / 2)
                 {
                     break;
                 }
             }
             // A prime gets only 1 and itself listed, since the loop above never prints them.
-            if (digimon == 0 & dog > 1) Console.WriteLine("1\n" + dog);
+            if (factorCount == 0 & number > 1) Console.WriteLine("1\n" + number);
             Console.Write("-------------\n");
-            if (digimon == 0 & dog > 1)
+            if (factorCount == 0 & number > 1)
             {
                 Console.WriteLine("This number is prime!");
             }
-            else if (dog < 2)
+            else if (number < 2)
             {
                 Console.WriteLine("This number is not prime!");
             }
             else
             {
-                Console.WriteLine(dog + " has " + digimon + " factors in addition to 1 and itself.");
+                Console.WriteLine(number + " has " + factorCount + " factors in addition to 1 and itself.");
             }
             Console.WriteLine("Press enter to continue...");
             Console.ReadLine();
@@ -141,68 +141,68 @@ namespace Prime
         public static void primes()
         {
             Console.Clear();
-            int raw = 0;
-            string ant_test = "BLAHBLAHBLAH";
-            while (raw == 0)
+            int valid = 0;
+            string input = "BLAHBLAHBLAH";
+            while (valid == 0)
             {
                 Console.Write("Please enter the number up to which to find primes: ");
-                ant_test = Console.ReadLine();
+                input = Console.ReadLine();
                 Console.Clear();
-                int raw2 = 0;
-                foreach (char loop in ant_test)
+                int digits = 0;
+                foreach (char character in input)
                 {
-                    if (loop == '0' | loop == '1' | loop == '2' | loop == '3' | loop == '4' | loop == '5' | loop == '6' | loop == '7' | loop == '8' | loop == '9')
+                    if (character == '0' | character == '1' | character == '2' | character == '3' | character == '4' | character == '5' | character == '6' | character == '7' | character == '8' | character == '9')
                     {
-                        raw2++;
+                        digits++;
                     }
                 }
-                if (raw2 != ant_test.Length | ant_test.Length == 0)
+                if (digits != input.Length | input.Length == 0)
                 {
                     Console.WriteLine("This system does not take any characters other than numbers\nand you can't leave it blank!\n");
                 }
                 else
                 {
-                    raw++;
+                    valid++;
                 }
             }
-            if (ant_test.Length > 18)
+            if (input.Length > 18)
             {
-                string fost16 = ant_test.Substring(0, 1);
-                int fost = Convert.ToInt16(fost16);
-                if (fost > 8 & string.CompareOrdinal(ant_test, long.MaxValue.ToString()) > 0 | ant_test.Length > 19)
+                string fost16 = input.Substring(0, 1);
+                int firstDigit = Convert.ToInt16(fost16);
+                if (firstDigit > 8 & string.CompareOrdinal(input, long.MaxValue.ToString()) > 0 | input.Length > 19)
                 {
                     Console.WriteLine("This value is too large for the long int.");
                     Console.Read();
                     return;
                 }
             }
-            long dog = Convert.ToInt64(ant_test);
-            if (dog > 200000)
+            long number = Convert.ToInt64(input);
+            if (number > 200000)
             {
                 // This estimate uses a smaller divisor than the factor one, so 22222222 here
                 // reports 2 seconds.
-                Console.WriteLine("This computation will likely take a long time (approxamately " + dog / 11111111 + " seconds)\n with such a large number. (on a 2.80 Ghz processor)\nContinue?\nY/N?");
-                string kitty = Console.ReadLine();
-                if (kitty == "n" | kitty == "N") return;
+                Console.WriteLine("This computation will likely take a long time (approxamately " + number / 11111111 + " seconds)\n with such a large number. (on a 2.80 Ghz processor)\nContinue?\nY/N?");
+                string answer = Console.ReadLine();
+                if (answer == "n" | answer == "N") return;
             }
             Console.Write("\n-------------\n");
-            int test = 2;
+            int candidate = 2;
             int divisors = 0;
-            while (test <= dog)
+            while (candidate <= number)
             {
-                int rem = 1;
-                // Every rem from 1 to test is tried, and only divisors other than 1 and test
-                // itself are counted. Work grows with the square of dog. 1 is not prime, so test
-                // starts at 2, and dog itself is tested too.
-                for (; !(rem > test); rem++)
+                int divisor = 1;
+                // Every divisor from 1 to candidate is tried, and only divisors other than 1 and
+                // candidate itself are counted. Work grows with the square of number. 1 is not
+                // prime, so candidate starts at 2, and number itself is tested too.
+                for (; !(divisor > candidate); divisor++)
                 {
-                    if (test % rem == 0 && rem != test && rem != 1)
+                    if (candidate % divisor == 0 && divisor != candidate && divisor != 1)
                     {
                         divisors++;
                     }
                 }
-                if (divisors == 0) Console.WriteLine(test);
-                test++;
+                if (divisors == 0) Console.WriteLine(candidate);
+                candidate++;
                 // The count must be reset before the next candidate, or one composite would mark
                 // every later number as non-prime.
                 divisors = 0;
@@ -383,31 +383,31 @@ namespace Prime
         }
         public static long GetLong()
         {
-            int raw2 = 0;
+            int digits = 0;
 
-            string ant_test = Console.ReadLine();
+            string input = Console.ReadLine();
             // A character is counted only if it is one of 0 to 9. Any sign, space or letter leaves
             // the count short of the length and the input is refused.
-            foreach (char loop in ant_test)
+            foreach (char character in input)
             {
-                if (loop == '0' | loop == '1' | loop == '2' | loop == '3' | loop == '4' | loop == '5' | loop == '6' | loop == '7' | loop == '8' | loop == '9')
+                if (character == '0' | character == '1' | character == '2' | character == '3' | character == '4' | character == '5' | character == '6' | character == '7' | character == '8' | character == '9')
                 {
-                    raw2++;
+                    digits++;
                 }
             }
-            if (raw2 != ant_test.Length | ant_test.Length == 0)
+            if (digits != input.Length | input.Length == 0)
             {
                 return -1;
             }
             // More than 11 digits is refused, which keeps values at or below 99,999,999,999. That
             // keeps the divisor scans in common() to a bounded length.
-            if (ant_test.Length > 11)
+            if (input.Length > 11)
             {
                 return -1;
             }
             else
             {
-                long dog2 = Convert.ToInt64(ant_test);
+                long dog2 = Convert.ToInt64(input);
                 return dog2;
             }
         }
