@@ -100,22 +100,22 @@ namespace Prime
         }
         public static char menu()
         {
-            string jere;
-            char jere2;
+            string input;
+            char choice;
             while (true)
             {
                 Console.Clear();
-                jere = " ";
+                input = " ";
                 JoFlash.Configuration.SetConsole("JoFlash Prime", 80, 500, 80, 25);
                 JoFlash.LogosETC.printlogo();
                 Console.Write("\nPlease choose:\n--------------\nP--Calculate primes up to a number\nF--Calculate the factors of a number\nC--Calculate common factors\nL--License\nE--Exit\n--------------\n\n");
-                jere = Console.ReadLine();
-                jere = jere.ToUpper();
-                while (jere != "P" & jere != "F" & jere != "E" & jere != "C" & jere != "L")
+                input = Console.ReadLine();
+                input = input.ToUpper();
+                while (input != "P" & input != "F" & input != "E" & input != "C" & input != "L")
                 {
                     // The inner loop is left on null so that the conversion below can fail and
                     // restart the menu.
-                    if (jere == null)
+                    if (input == null)
                     {
                         break;
                     }
@@ -123,20 +123,20 @@ namespace Prime
                     JoFlash.Configuration.SetConsole("JoFlash Prime", 80, 500, 80, 25);
                     JoFlash.LogosETC.printlogo();
                     Console.Write("Bad data. Try again.\nPlease type F, C, P, L or E\n");
-                    jere = Console.ReadLine();
-                    jere = jere.ToUpper();
+                    input = Console.ReadLine();
+                    input = input.ToUpper();
                     Console.Clear();
                 }
                 try
                 {
                     // Convert.ToChar needs a one-character string. If it fails, the whole menu is
                     // shown again rather than returning.
-                    jere2 = Convert.ToChar(jere);
+                    choice = Convert.ToChar(input);
                 }
                 catch { continue; }
                 break;
             }
-            return jere2;
+            return choice;
         }
         public static void primes()
         {
@@ -215,8 +215,8 @@ namespace Prime
         public static char runit()
         {
             // The choice is returned so that the caller can tell when E was picked.
-            char kitty = menu();
-            switch (kitty)
+            char choice = menu();
+            switch (choice)
             {
                 case 'C':
                     common();
@@ -237,40 +237,40 @@ namespace Prime
                     Console.Read();
                     break;
             }
-            return kitty;
+            return choice;
         }
         public static void licenseinfo()
         {
             Console.Clear();
             Console.WriteLine("This program is licensed under the GNU General Public License.\nInformation can be found at http://www.gnu.org/licenses/gpl.html\n\nPress [L --> Enter] to view the full text or [Enter] to return to the main menu.");
-            string he = Console.ReadLine().ToUpper();
-            if (he != "L") { }
+            string answer = Console.ReadLine().ToUpper();
+            if (answer != "L") { }
             else
             {
                 try
                 {
-                    using StreamReader gpl = new StreamReader(Path.Combine(Directory.GetCurrentDirectory(), "gpl-3.0.txt"));
-                    string gpl2 = gpl.ReadToEnd();
-                    List<char> gpl3 = new List<char>();
-                    foreach (char loop in gpl2)
+                    using StreamReader reader = new StreamReader(Path.Combine(Directory.GetCurrentDirectory(), "gpl-3.0.txt"));
+                    string text = reader.ReadToEnd();
+                    List<char> characters = new List<char>();
+                    foreach (char character in text)
                     {
-                        gpl3.Add(loop);
+                        characters.Add(character);
                     }
                     // Carriage returns are removed so that each line ending counts as exactly one
                     // '\n' in the page counter.
-                    gpl3.RemoveAll(p => p == '\r');
-                    int num = 0;
-                    foreach (char loop2 in gpl3)
+                    characters.RemoveAll(p => p == '\r');
+                    int lineBreaks = 0;
+                    foreach (char character in characters)
                     {
-                        char loop3 = loop2;
+                        char loop3 = character;
                         Console.Write(loop3);
                         if (loop3 == '\n')
                         {
-                            num++;
+                            lineBreaks++;
                         }
                         // The text pauses after every 9 line breaks. Console.ReadLine takes the
                         // whole line, and E or e stops the listing.
-                        if (num >= 9)
+                        if (lineBreaks >= 9)
                         {
                             Console.WriteLine("\nPress [Enter] to continue or type E to quit.");
                             string quit;
@@ -279,7 +279,7 @@ namespace Prime
                             {
                                 break;
                             }
-                            num = 0;
+                            lineBreaks = 0;
                         }
                         // This adds a 10 ms delay per character, so the text scrolls out visibly
                         // instead of all at once.
@@ -299,14 +299,14 @@ namespace Prime
         public static void common()
         {
             Console.Clear();
-            long raw;
+            long first;
             while (true)
             {
                 Console.WriteLine("Enter Value #1");
-                raw = GetLong();
+                first = GetLong();
                 // -1 is the failure marker from GetLong. Since only digit strings are accepted, no
                 // real input can come back negative.
-                if (raw == -1)
+                if (first == -1)
                 {
                     Console.WriteLine("Bad value. Try again");
                 }
@@ -316,12 +316,12 @@ namespace Prime
                 }
             }
             Console.Clear();
-            long path;
+            long second;
             while (true)
             {
                 Console.WriteLine("Enter Value #2");
-                path = GetLong();
-                if (path == -1)
+                second = GetLong();
+                if (second == -1)
                 {
                     Console.WriteLine("Bad value. Try again");
                 }
@@ -330,25 +330,25 @@ namespace Prime
                     break;
                 }
             }
-            var raw2 = CalculateNon1OrNumFactos(raw);
-            var path2 = CalculateNon1OrNumFactos(path);
-            // IntersectWith changes raw2 in place, so from here on it holds only the factors
-            // shared by both values.
-            raw2.IntersectWith(path2);
+            var firstFactors = CalculateNon1Factors(first);
+            var secondFactors = CalculateNon1Factors(second);
+            // IntersectWith changes firstFactors in place, so from here on it holds only the
+            // factors shared by both values.
+            firstFactors.IntersectWith(secondFactors);
             Console.WriteLine("----------");
-            foreach (long loop in raw2)
+            foreach (long factor in firstFactors)
             {
-                Console.WriteLine(loop);
+                Console.WriteLine(factor);
             }
-            if (raw2.Count != 0)
+            if (firstFactors.Count != 0)
             {
-                if (raw2.Count > 1)
+                if (firstFactors.Count > 1)
                 {
-                    Console.WriteLine("----------\nThere's the common factors of " + raw + " and " + path + ".");
+                    Console.WriteLine("----------\nThere's the common factors of " + first + " and " + second + ".");
                 }
                 else
                 {
-                    Console.WriteLine("----------\nThat's the common factor of " + raw + " and " + path + ".");
+                    Console.WriteLine("----------\nThat's the common factor of " + first + " and " + second + ".");
                 }
             }
             else Console.WriteLine("----------\nThese numbers have no common factors other than 1");
@@ -358,28 +358,28 @@ namespace Prime
         /// Holds the divisors of Factee from 2 up to just past half of it, and Factee itself, so 12
         /// gives {2, 3, 4, 6, 12} and 3 gives {3}. 1 and 0 give an empty set.
         /// </summary>
-        public static HashSet<long> CalculateNon1OrNumFactos(long Factee)
+        public static HashSet<long> CalculateNon1Factors(long Factee)
         {
-            HashSet<long> number = new HashSet<long>();
-            for (long num = 1; num < Factee + 1; num++)
+            HashSet<long> factors = new HashSet<long>();
+            for (long divisor = 1; divisor < Factee + 1; divisor++)
             {
-                if (Factee % num == 0)
+                if (Factee % divisor == 0)
                 {
-                    if (num != 1)
+                    if (divisor != 1)
                     {
-                        number.Add(num);
+                        factors.Add(divisor);
                     }
                 }
-                // This stops the scan once num passes Factee / 2, because no proper divisor lies
-                // above that.
-                if (num > Factee / 2)
+                // This stops the scan once divisor passes Factee / 2, because no proper divisor
+                // lies above that.
+                if (divisor > Factee / 2)
                 {
                     break;
                 }
             }
             // The scan stops before Factee, which divides itself and is a common factor too.
-            if (Factee > 1) number.Add(Factee);
-            return number;
+            if (Factee > 1) factors.Add(Factee);
+            return factors;
         }
         public static long GetLong()
         {
