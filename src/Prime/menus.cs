@@ -41,8 +41,7 @@ namespace Prime
             // largest long), is turned away here, before Convert.ToInt64 sees it.
             if (input.Length > 18)
             {
-                string fost16 = input.Substring(0, 1);
-                int firstDigit = Convert.ToInt16(fost16);
+                int firstDigit = Convert.ToInt16(input.Substring(0, 1));
                 if (firstDigit > 8 & string.CompareOrdinal(input, long.MaxValue.ToString()) > 0 | input.Length > 19)
                 {
                     Console.WriteLine("This value is too large for the long int.");
@@ -105,7 +104,6 @@ namespace Prime
             while (true)
             {
                 Console.Clear();
-                input = " ";
                 JoFlash.Configuration.SetConsole("JoFlash Prime", 80, 500, 80, 25);
                 JoFlash.LogosETC.printlogo();
                 Console.Write("\nPlease choose:\n--------------\nP--Calculate primes up to a number\nF--Calculate the factors of a number\nC--Calculate common factors\nL--License\nE--Exit\n--------------\n\n");
@@ -167,8 +165,7 @@ namespace Prime
             }
             if (input.Length > 18)
             {
-                string fost16 = input.Substring(0, 1);
-                int firstDigit = Convert.ToInt16(fost16);
+                int firstDigit = Convert.ToInt16(input.Substring(0, 1));
                 if (firstDigit > 8 & string.CompareOrdinal(input, long.MaxValue.ToString()) > 0 | input.Length > 19)
                 {
                     Console.WriteLine("This value is too large for the long int.");
@@ -190,11 +187,10 @@ namespace Prime
             int divisors = 0;
             while (candidate <= number)
             {
-                int divisor = 1;
                 // Every divisor from 1 to candidate is tried, and only divisors other than 1 and
                 // candidate itself are counted. Work grows with the square of number. 1 is not
                 // prime, so candidate starts at 2, and number itself is tested too.
-                for (; !(divisor > candidate); divisor++)
+                for (int divisor = 1; divisor <= candidate; divisor++)
                 {
                     if (candidate % divisor == 0 && divisor != candidate && divisor != 1)
                     {
@@ -244,8 +240,7 @@ namespace Prime
             Console.Clear();
             Console.WriteLine("This program is licensed under the GNU General Public License.\nInformation can be found at http://www.gnu.org/licenses/gpl.html\n\nPress [L --> Enter] to view the full text or [Enter] to return to the main menu.");
             string answer = Console.ReadLine().ToUpper();
-            if (answer != "L") { }
-            else
+            if (answer == "L")
             {
                 try
                 {
@@ -262,9 +257,8 @@ namespace Prime
                     int lineBreaks = 0;
                     foreach (char character in characters)
                     {
-                        char loop3 = character;
-                        Console.Write(loop3);
-                        if (loop3 == '\n')
+                        Console.Write(character);
+                        if (character == '\n')
                         {
                             lineBreaks++;
                         }
@@ -273,8 +267,7 @@ namespace Prime
                         if (lineBreaks >= 9)
                         {
                             Console.WriteLine("\nPress [Enter] to continue or type E to quit.");
-                            string quit;
-                            quit = Console.ReadLine();
+                            string quit = Console.ReadLine();
                             if (quit == "E" | quit == "e")
                             {
                                 break;
@@ -407,8 +400,7 @@ namespace Prime
             }
             else
             {
-                long dog2 = Convert.ToInt64(input);
-                return dog2;
+                return Convert.ToInt64(input);
             }
         }
     }
