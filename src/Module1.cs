@@ -66,7 +66,7 @@ sealed class Module1
                 prime = i;
                 PrintPrime();
             }
-            i = checked(i + 1);
+            i++;
         }
         while (i <= 1000);
     }
